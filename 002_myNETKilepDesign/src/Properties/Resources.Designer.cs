@@ -1,0 +1,53 @@
+namespace myNETKilepDesign.Properties;
+using System.Resources;
+using System.Drawing;
+
+[global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "18.0.0.0")]
+[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+internal class Resources
+{
+    private static global::System.Resources.ResourceManager resourceMan;
+
+    private static global::System.Globalization.CultureInfo resourceCulture;
+
+    [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
+    internal Resources()
+    {
+    }
+
+    [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+    internal static global::System.Resources.ResourceManager ResourceManager
+    {
+        get
+        {
+            if ((resourceMan == null))
+            {
+                global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("myNETKilepDesign.Properties.Resources", typeof(Resources).Assembly);
+                resourceMan = temp;
+            }
+            return resourceMan;
+        }
+    }
+
+    [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+    internal static global::System.Globalization.CultureInfo Culture
+    {
+        get
+        {
+            return resourceCulture;
+        }
+        set
+        {
+            resourceCulture = value;
+        }
+    }
+
+    internal static System.Drawing.Bitmap quit2
+    {
+        get
+        {
+            object obj = ResourceManager.GetObject("quit2", resourceCulture);
+            return ((System.Drawing.Bitmap)(obj));
+        }
+    }
+}
