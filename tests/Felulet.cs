@@ -17,13 +17,14 @@ namespace myNETTests
     internal static class Felulet
     {
         /// <summary>
-        /// A vezérlőket egy megjelenített, billentyűfókuszt kapott Form-ra teszi (magyar kultúrában).
+        /// A vezérlőket egy megjelenített, billentyűfókuszt kapott Form-ra teszi (magyar kultúrában, az egér távol).
         /// </summary>
         public static Form Mutat(params Control[] vezerlok)
         {
             Thread.CurrentThread.CurrentCulture = new CultureInfo("hu-HU");
             var form = new Form();
             form.Controls.AddRange(vezerlok);
+            Xdotool("mousemove 0 0");
             form.Show();
             Xdotool("windowfocus --sync " + form.Handle.ToInt64());
             Pumpal(200);

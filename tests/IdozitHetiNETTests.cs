@@ -10,7 +10,7 @@ namespace myNETTests
         private static readonly string[] Napnevek = { "Hétfő", "Kedd", "Szerda", "Csütörtök", "Péntek", "Szombat", "Vasárnap" };
 
         /// <summary>
-        /// Hány eseményt kap a vezérlő: 1sec, oraut, 15p, 60p, fix.
+        /// Hány eseményt kapott a vezérlő; Mind: kapott-e 1sec-et, és hány oraut, 15p, 60p, fix eseményt.
         /// </summary>
         private sealed class Szamlalo
         {
@@ -24,14 +24,27 @@ namespace myNETTests
                 idozito.Event60perc += (s, e) => Ora++;
                 idozito.Eventfixidopont += (s, e) => Fix++;
             }
+
+            public int[] Mind => new[] { Math.Sign(Sec), Oraut, Negyed, Ora, Fix };
+        }
+
+        /// <summary>
+        /// Az időzítőket egy Form-on ms ideig futtatja, és visszaadja, hány eseményt kaptak.
+        /// </summary>
+        private static Szamlalo[] Futtat(int ms, params IdozitHetiNET[] idozitok)
+        {
+            var szamlalok = Array.ConvertAll(idozitok, i => new Szamlalo(i));
+            using var form = Felulet.Mutat(idozitok);
+            Felulet.Pumpal(ms);
+            return szamlalok;
         }
 
         /// <summary>
         /// Minden esemény bekapcsolva, 6:05-re (Percoraut 5, FixidoOra 6 és FixidoPerc 5 az alapérték).
         /// </summary>
-        private static IdozitHetiNET MindenBe()
+        private static IdozitHetiNET MindenBe(int hetNapja)
         {
-            return new IdozitHetiNET { Lefusson1sec = true, Lefussonoraut = true, Lefusson15p = true, Lefusson60p = true, Lefussonfixidopont = true, Eltol15p = 5, Oraperc = 5 };
+            return new IdozitHetiNET { Lefusson1sec = true, Lefussonoraut = true, Lefusson15p = true, Lefusson60p = true, Lefussonfixidopont = true, Eltol15p = 5, Oraperc = 5, HetNapja = hetNapja };
         }
 
         private static int MaiNap()
@@ -83,89 +96,61 @@ namespace myNETTests
         }
 
         [Fact]
-        public void Event1sec_every_second_while_switched_on()
+        public void Event1sec_every_second()
         {
-            var be = new IdozitHetiNET { Lefusson1sec = true };
-            var ki = new IdozitHetiNET();
-            var szamlaloBe = new Szamlalo(be);
-            var szamlaloKi = new Szamlalo(ki);
-            using var form = Felulet.Mutat(be, ki);
-            Felulet.Pumpal(2200);
-            Assert.InRange(szamlaloBe.Sec, 2, 3);
-            Assert.Equal(0, szamlaloKi.Sec);
+            Assert.InRange(Futtat(2200, new IdozitHetiNET { Lefusson1sec = true })[0].Sec, 2, 3);
         }
 
         [Fact]
         public void Oraut_once_in_a_minute_divisible_by_Percoraut()
         {
             using var ido = new HelyiIdo(10, 10);
-            var otperc = new IdozitHetiNET { Lefussonoraut = true, Percoraut = 5 };
-            var haromperc = new IdozitHetiNET { Lefussonoraut = true, Percoraut = 3 };
-            var ki = new IdozitHetiNET { Percoraut = 5 };
-            var szamlalok = new[] { new Szamlalo(otperc), new Szamlalo(haromperc), new Szamlalo(ki) };
-            using var form = Felulet.Mutat(otperc, haromperc, ki);
-            Felulet.Pumpal(2200);
-            Assert.Equal(new[] { 1, 0, 0 }, Array.ConvertAll(szamlalok, sz => sz.Oraut));
+            var szamlalok = Futtat(2200, new IdozitHetiNET { Lefussonoraut = true, Percoraut = 5 }, new IdozitHetiNET { Lefussonoraut = true, Percoraut = 3 });
+            Assert.Equal(new[] { 1, 0 }, Array.ConvertAll(szamlalok, sz => sz.Oraut));
         }
 
         [Fact]
         public void Event15perc_once_at_the_shifted_quarter()
         {
             using var ido = new HelyiIdo(10, 17);
-            var eltolt = new IdozitHetiNET { Lefusson15p = true, Eltol15p = 2 };
-            var masik = new IdozitHetiNET { Lefusson15p = true, Eltol15p = 3 };
-            var ki = new IdozitHetiNET { Eltol15p = 2 };
-            var szamlalok = new[] { new Szamlalo(eltolt), new Szamlalo(masik), new Szamlalo(ki) };
-            using var form = Felulet.Mutat(eltolt, masik, ki);
-            Felulet.Pumpal(2200);
-            Assert.Equal(new[] { 1, 0, 0 }, Array.ConvertAll(szamlalok, sz => sz.Negyed));
+            var szamlalok = Futtat(2200, new IdozitHetiNET { Lefusson15p = true, Eltol15p = 2 }, new IdozitHetiNET { Lefusson15p = true, Eltol15p = 3 });
+            Assert.Equal(new[] { 1, 0 }, Array.ConvertAll(szamlalok, sz => sz.Negyed));
         }
 
         [Fact]
         public void Event60perc_once_at_Oraperc()
         {
             using var ido = new HelyiIdo(10, 17);
-            var oraperc = new IdozitHetiNET { Lefusson60p = true, Oraperc = 17 };
-            var masik = new IdozitHetiNET { Lefusson60p = true, Oraperc = 16 };
-            var ki = new IdozitHetiNET { Oraperc = 17 };
-            var szamlalok = new[] { new Szamlalo(oraperc), new Szamlalo(masik), new Szamlalo(ki) };
-            using var form = Felulet.Mutat(oraperc, masik, ki);
-            Felulet.Pumpal(2200);
-            Assert.Equal(new[] { 1, 0, 0 }, Array.ConvertAll(szamlalok, sz => sz.Ora));
+            var szamlalok = Futtat(2200, new IdozitHetiNET { Lefusson60p = true, Oraperc = 17 }, new IdozitHetiNET { Lefusson60p = true, Oraperc = 16 });
+            Assert.Equal(new[] { 1, 0 }, Array.ConvertAll(szamlalok, sz => sz.Ora));
         }
 
         [Fact]
         public void Eventfixidopont_once_at_FixidoOra_FixidoPerc()
         {
             using var ido = new HelyiIdo(6, 5);
-            var fix = new IdozitHetiNET { Lefussonfixidopont = true, FixidoOra = 6, FixidoPerc = 5 };
-            var masikPerc = new IdozitHetiNET { Lefussonfixidopont = true, FixidoOra = 6, FixidoPerc = 6 };
-            var masikOra = new IdozitHetiNET { Lefussonfixidopont = true, FixidoOra = 7, FixidoPerc = 5 };
-            var ki = new IdozitHetiNET { FixidoOra = 6, FixidoPerc = 5 };
-            var szamlalok = new[] { new Szamlalo(fix), new Szamlalo(masikPerc), new Szamlalo(masikOra), new Szamlalo(ki) };
-            using var form = Felulet.Mutat(fix, masikPerc, masikOra, ki);
-            Felulet.Pumpal(2200);
-            Assert.Equal(new[] { 1, 0, 0, 0 }, Array.ConvertAll(szamlalok, sz => sz.Fix));
+            var szamlalok = Futtat(2200,
+                new IdozitHetiNET { Lefussonfixidopont = true, FixidoOra = 6, FixidoPerc = 5 },
+                new IdozitHetiNET { Lefussonfixidopont = true, FixidoOra = 6, FixidoPerc = 6 },
+                new IdozitHetiNET { Lefussonfixidopont = true, FixidoOra = 7, FixidoPerc = 5 });
+            Assert.Equal(new[] { 1, 0, 0 }, Array.ConvertAll(szamlalok, sz => sz.Fix));
+        }
+
+        [Fact]
+        public void No_event_while_its_Lefusson_is_off()
+        {
+            using var ido = new HelyiIdo(6, 5);
+            Assert.Equal(new[] { 0, 0, 0, 0, 0 }, Futtat(1100, new IdozitHetiNET { Eltol15p = 5, Oraperc = 5 })[0].Mind);
         }
 
         [Fact]
         public void HetNapja_lets_events_run_only_on_its_weekday_but_not_Oraut()
         {
             using var ido = new HelyiIdo(6, 5);
-            var minden = MindenBe();
-            var ma = MindenBe();
-            ma.HetNapja = MaiNap();
-            var masnap = MindenBe();
-            masnap.HetNapja = MaiNap() % 7 + 1;
-            var szamlalok = new[] { new Szamlalo(minden), new Szamlalo(ma), new Szamlalo(masnap) };
-            using var form = Felulet.Mutat(minden, ma, masnap);
-            Felulet.Pumpal(1100);
-            foreach (var sz in new[] { szamlalok[0], szamlalok[1] })
-            {
-                Assert.Equal(new[] { 1, 1, 1, 1 }, new[] { sz.Oraut, sz.Negyed, sz.Ora, sz.Fix });
-                Assert.True(sz.Sec > 0);
-            }
-            Assert.Equal(new[] { 1, 0, 0, 0, 0 }, new[] { szamlalok[2].Oraut, szamlalok[2].Negyed, szamlalok[2].Ora, szamlalok[2].Fix, szamlalok[2].Sec });
+            var szamlalok = Futtat(1100, MindenBe(0), MindenBe(MaiNap()), MindenBe(MaiNap() % 7 + 1));
+            Assert.Equal(new[] { 1, 1, 1, 1, 1 }, szamlalok[0].Mind);
+            Assert.Equal(new[] { 1, 1, 1, 1, 1 }, szamlalok[1].Mind);
+            Assert.Equal(new[] { 0, 1, 0, 0, 0 }, szamlalok[2].Mind);
         }
 
         [Fact]

@@ -145,6 +145,8 @@ namespace myNETTests
             Assert.False(box.Focused);
             szam.Mindkijelol();
             Assert.True(box.Focused);
+            box.Select(1, 0);
+            szam.Mindkijelol();
             Assert.Equal("123,45", box.SelectedText);
         }
     }
