@@ -75,7 +75,6 @@ public class WocInnerButton : Button
             Rectangle.Inflate(ClientRectangle, -_borderThicknessByTwo, -_borderThicknessByTwo),
             Height - _borderThickness
         );
-        using Pen contorPen = new(Parent?.BackColor ?? this.BackColor, 2);
         using Brush outerBorderBrush = new SolidBrush(borderColor);
         using Brush buttonBrush = new SolidBrush(buttonColor);
         Region = new Region(outerBorderPath);
