@@ -132,9 +132,9 @@ namespace myNETNumTextBoxNoDecDigit
             get { return _decErtek; }
             set
             {
-                if (GetDecimalPlaces(value) > Maxtizedes)//ha the decimal több jegyre tartalmazna mint lehetséges
+                if (GetDecimalPlaces(value) > Maxtizedes)//ha a decimal több jegyre tartalmazna mint lehetséges
                 {
-                    //Int jegyeket nem lehet kerekíteni, - bel_ertek.GetDecimalPlaces() > _tizedek- feltétel
+                    //Int jegyeket nem lehet kerekíteni, - GetDecimalPlaces(value) > Maxtizedes- feltétel
                     //Math.Round - Szabály: ez Int jegyekre már nem vonatkozik
                     _decErtek = Math.Round(value, Maxtizedes, MidpointRounding.AwayFromZero);
                 }
